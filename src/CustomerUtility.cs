@@ -17,8 +17,8 @@ namespace BindingSample
 
 		/// <summary>
 		/// Returns the shared customer DataSet from the application cache. It is built when absent
-		/// or when force is true. Callers get the cached instance itself, so edits such as deletes
-		/// are seen by later requests until it is rebuilt or expires.
+		/// or when force is true. Callers get the cached instance itself, which is never edited:
+		/// DeleteCustomer caches an edited copy, seen by later requests until it is rebuilt or expires.
 		/// </summary>
 		public static DataSet GetAllCustomers(bool force)
 		{
@@ -50,18 +50,27 @@ namespace BindingSample
 		}
 
 
+		// serializes deletes, so that none is lost to another's copy
+		private static readonly object deleteLock = new object();
+
 		public static void DeleteCustomer(int customerId)
 		{
-			DataSet customers = CustomerUtility.GetAllCustomers(false);
-			// customerId is an int, so the filter is always a plain numeric comparison, e.g.
-			// "customerId = 52".
-			DataRow[] customerRows = customers.Tables[0].Select("customerId = " + customerId);
-			// Zero matches is a no-op. Rows were never accepted, so Delete removes the row
-			// outright. The CustomerOrders foreign key cascades the delete to that customer's
-			// orders.
-			if (customerRows.Length == 1) 
+			lock (deleteLock)
 			{
-				customerRows[0].Delete();
+				// The delete goes to a copy that then replaces the cached set, so requests still
+				// reading the cached set never see it change.
+				DataSet customers = CustomerUtility.GetAllCustomers(false).Copy();
+				// customerId is an int, so the filter is always a plain numeric comparison, e.g.
+				// "customerId = 52".
+				DataRow[] customerRows = customers.Tables[0].Select("customerId = " + customerId);
+				// Zero matches is a no-op. Rows were never accepted, so Delete removes the row
+				// outright. The CustomerOrders foreign key cascades the delete to that customer's
+				// orders.
+				if (customerRows.Length == 1) 
+				{
+					customerRows[0].Delete();
+					HttpRuntime.Cache.Insert("AllCustomers", customers, null, DateTime.Now.AddHours(1), TimeSpan.Zero);
+				}
 			}
 		}
 
@@ -213,14 +222,14 @@ namespace BindingSample
 			orderTable.Rows.Add(order);
 
 			order = orderTable.NewRow();
-			order[0] = 1;
+			order[0] = 10;
 			order[1] = 50;
 			order[2] = DateTime.Now.AddMinutes(-2);
 			order[3] = 439834.09;
 			orderTable.Rows.Add(order);
 
 			order = orderTable.NewRow();
-			order[0] = 10;
+			order[0] = 11;
 			order[1] = 51;
 			order[2] = DateTime.Now.AddMinutes(-55);
 			order[3] = 22;

@@ -23,12 +23,17 @@ namespace BindingSample.Tests
 		[Fact]
 		public void DeleteCustomerRemovesTheCustomerAndItsOrders()
 		{
-			DataSet customers = CustomerUtility.GetAllCustomers(true);
+			DataSet cached = CustomerUtility.GetAllCustomers(true);
 			CustomerUtility.DeleteCustomer(3);
-			Assert.Equal(5, customers.Tables["customers"].Rows.Count);
-			Assert.Equal(11, customers.Tables["orders"].Rows.Count);
+			Assert.Same(cached, CustomerUtility.GetAllCustomers(false));
+			Assert.Equal(5, cached.Tables["customers"].Rows.Count);
+			Assert.Equal(11, cached.Tables["orders"].Rows.Count);
 
 			CustomerUtility.DeleteCustomer(52);
+			// a request still binding the set it got before the delete sees it unchanged
+			Assert.Equal(5, cached.Tables["customers"].Rows.Count);
+			Assert.Equal(11, cached.Tables["orders"].Rows.Count);
+			DataSet customers = CustomerUtility.GetAllCustomers(false);
 			Assert.Empty(customers.Tables["customers"].Select("CustomerId = 52"));
 			Assert.Equal(4, customers.Tables["customers"].Rows.Count);
 			Assert.Empty(customers.Tables["orders"].Select("CustomerId = 52"));

@@ -49,6 +49,7 @@ namespace BindingSample.Tests
 			string html = this.site.Get("CreatedVsBound.aspx");
 			Assert.Equal(11, Count(html, "<tr>"));
 			Assert.Equal(11, Count(html, "<td>ItemCreated - ItemDataBound</td></tr>"));
+			Assert.Equal(11, Regex.Matches(html, "<tr><td>(\\d+)</td>").Cast<Match>().Select(id => id.Groups[1].Value).Distinct().Count());
 		}
 
 		[Fact]
