@@ -76,7 +76,7 @@ namespace BindingSample
 		// helper to copy contents of the collection to an array
 		public void CopyTo(Owner[] array, int index) 
 		{
-			((ICollection) (List)).CopyTo(array, index);
+			List.CopyTo(array, index);
 		}
 
 
@@ -85,7 +85,7 @@ namespace BindingSample
 		{
 			// Matches by OwnerId, while Contains and Remove compare references. Returns the first
 			// match or -1. A null argument throws.
-			for (int i = 0; i < ((ICollection) (List)).Count; i++) 
+			for (int i = 0; i < List.Count; i++) 
 			{
 				if (((Owner)List[i]).OwnerId == value.OwnerId) 
 					return i;
@@ -98,7 +98,7 @@ namespace BindingSample
 		/// </summary>
 		public Owner FindById(int ownerId) 
 		{
-			for (int i = 0; i < ((ICollection) (List)).Count; i++) 
+			for (int i = 0; i < List.Count; i++) 
 			{
 				Owner owner = (Owner) List[i];
 				if (owner.OwnerId == ownerId) 

@@ -63,7 +63,7 @@ namespace BindingSample
 
 		public void CopyTo(Pet[] array, int index) 
 		{
-			((ICollection) (List)).CopyTo(array, index);
+			List.CopyTo(array, index);
 		}
 
 
@@ -73,7 +73,7 @@ namespace BindingSample
 		/// </summary>
 		public int IndexOf(Pet value) 
 		{
-			for (int i = 0; i < ((ICollection) (List)).Count; i++) 
+			for (int i = 0; i < List.Count; i++) 
 			{
 				if (((Pet)List[i]).PetId == value.PetId) 
 					return i;
@@ -86,7 +86,7 @@ namespace BindingSample
 		/// </summary>
 		public Pet FindById(int petId) 
 		{
-			for (int i = 0; i < ((ICollection) (List)).Count; i++) 
+			for (int i = 0; i < List.Count; i++) 
 			{
 				Pet pet = (Pet) List[i];
 				if (pet.PetId == petId) 
