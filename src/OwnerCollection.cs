@@ -137,11 +137,11 @@ namespace BindingSample
 			private IEnumerator Base;
 			private IEnumerable Local;
 			
-			public OwnerEnumerator(OwnerCollection Mappings) 
+			public OwnerEnumerator(OwnerCollection collection) 
 			{
 				// The cast reaches CollectionBase's own enumerator. Calling this class's
 				// GetEnumerator instead would create another OwnerEnumerator and recurse.
-				this.Local = ((IEnumerable) (Mappings));
+				this.Local = ((IEnumerable) (collection));
 				this.Base = Local.GetEnumerator();
 			}
 

@@ -123,11 +123,11 @@ namespace BindingSample
 			private IEnumerator Base;
 			private IEnumerable Local;
 			
-			public PetEnumerator(PetCollection Mappings) 
+			public PetEnumerator(PetCollection collection) 
 			{
 				// The cast reaches CollectionBase's own enumerator. Calling GetEnumerator on
-				// Mappings directly would create another PetEnumerator and recurse.
-				this.Local = ((IEnumerable) (Mappings));
+				// the collection directly would create another PetEnumerator and recurse.
+				this.Local = ((IEnumerable) (collection));
 				this.Base = Local.GetEnumerator();
 			}
 
