@@ -10,6 +10,9 @@ namespace BindingSample
 	public sealed class CustomerUtility
 	{
 		
+		// cache key, shared by GetAllCustomers and DeleteCustomer
+		private const string cacheKey = "AllCustomers";
+
 		// disallow instances of utility
 		private CustomerUtility() 
 		{
@@ -22,9 +25,6 @@ namespace BindingSample
 		/// </summary>
 		public static DataSet GetAllCustomers(bool force)
 		{
-			// cache key
-			string cacheKey = "AllCustomers";
-
 			// grab from cache
 			DataSet allCustomers = HttpRuntime.Cache[cacheKey] as DataSet;
 			if (allCustomers == null || force == true) 
@@ -69,7 +69,7 @@ namespace BindingSample
 				if (customerRows.Length == 1) 
 				{
 					customerRows[0].Delete();
-					HttpRuntime.Cache.Insert("AllCustomers", customers, null, DateTime.Now.AddHours(1), TimeSpan.Zero);
+					HttpRuntime.Cache.Insert(cacheKey, customers, null, DateTime.Now.AddHours(1), TimeSpan.Zero);
 				}
 			}
 		}
